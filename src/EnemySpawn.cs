@@ -1,0 +1,76 @@
+using UnityEngine;
+
+public class EnemySpawn : MonoBehaviour {
+
+    public int spawnTime;
+
+    public Object spawn;
+
+    public int maxSpawn;
+
+    public float randTime;
+
+    private float seconds;
+
+    private int spawned;
+
+    private bool enable;
+
+    private float randWait;
+
+    // Start is called before the first frame update
+    void Start() {
+
+        enable = true;
+        randWait = rand(randTime);
+
+    }
+
+    // Update is called once per frame
+    void Update() {
+
+        seconds += Time.deltaTime;
+
+        // Wait is spawnTime plus a jitter in ±randTime; maxSpawn of zero or less means no cap,
+        // since spawned only rises from 0.
+        if (seconds >= spawnTime + randWait && spawned != maxSpawn && enable) {
+
+            Instantiate(spawn, gameObject.transform);
+
+            seconds = 0;
+
+            spawned++;
+
+            randWait = rand(randTime);
+
+        }
+
+    }
+
+    /// <summary>
+    /// Spawning pauses while anything overlaps the spawn point, so a new enemy isn't stacked onto
+    /// it.
+    /// </summary>
+    void OnTriggerEnter2D(Collider2D collision) {
+
+        enable = false;
+
+    }
+
+    void OnTriggerExit2D(Collider2D collision) {
+
+        enable = true;
+
+    }
+
+    float rand(float level) {
+
+        // Gives a float in ±level; the *100 then /100 keeps the float overload, e.g. level 2 gives
+        // -2..2.
+        float numb = (Random.Range(-level * 100, level * 100)) / 100;
+
+        return numb;
+
+    }
+
+}
