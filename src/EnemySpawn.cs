@@ -31,8 +31,8 @@ public class EnemySpawn : MonoBehaviour {
 
         seconds += Time.deltaTime;
 
-        // Wait is spawnTime plus a jitter in ±randTime; maxSpawn of zero or less means no cap,
-        // since spawned only rises from 0.
+        // Wait is spawnTime plus a jitter in ±randTime; a maxSpawn of zero spawns none, and one below
+        // zero means no cap, since spawned only rises from 0.
         if (seconds >= spawnTime + randWait && spawned != maxSpawn && enable) {
 
             Instantiate(spawn, gameObject.transform);
