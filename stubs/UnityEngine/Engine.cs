@@ -34,7 +34,6 @@ namespace UnityEngine {
             quit = false;
             axes.Clear();
             pressed.Clear();
-            pending = null;
             Open(0);
         }
 
