@@ -70,7 +70,7 @@ public static class Game {
     // Both levels: the maze spans x -21..21 and y -35..30, with the exit just above it.
     static void Level() {
         Put("VarMain", 0, 0).AddComponent<VarMain>();
-        Walker("Player", 0, 0, 0).AddComponent<PlayerMain>().speed = 360;
+        Walker("Player", 0, 0, 0).AddComponent<PlayerMain>().speed = 6;
         var camera = Put("Main Camera", 0, 0);
         camera.transform.position = new Vector3(0, 0, -10);
         camera.AddComponent<Camera>().orthographicSize = 5;

@@ -13,8 +13,12 @@ public class DoorTrigger : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D collision) {
 
-        // Any collider entering sets finish, not only the player.
-        pm.finish = true;
+        // Only the player entering sets finish.
+        if (collision.GetComponent<PlayerMain>() == pm) {
+
+            pm.finish = true;
+
+        }
 
     }
 

@@ -89,10 +89,16 @@ public class KeyPeice : MonoBehaviour {
     }
 
     /// <summary>
-    /// Any collider entering counts as pickup, and the 100 points are granted only once because the
+    /// Only the player entering counts as pickup, and the 100 points are granted only once because the
     /// object is destroyed.
     /// </summary>
     void OnTriggerEnter2D(Collider2D collision) {
+
+        if (collision.GetComponent<PlayerMain>() == null) {
+
+            return;
+
+        }
 
         switch (type) {
 

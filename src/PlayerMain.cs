@@ -35,9 +35,9 @@ public class PlayerMain : MonoBehaviour {
 
         if (finish) {
 
-            // Velocity is scaled by frame time, so at lower frame rates the exit drift is faster
-            // per frame but sets a per-second speed.
-            rb.velocity = new Vector2(0, 80 * Time.deltaTime);
+            // Velocity is already per second, so the exit drift is a fixed speed at any frame rate:
+            // 80 spread over a 60-frame second.
+            rb.velocity = new Vector2(0, 80 / 60f);
 
             sr.color += new Color(0, 0, 0, -Time.deltaTime);
 
@@ -56,7 +56,7 @@ public class PlayerMain : MonoBehaviour {
             }
         } else {
 
-            rb.velocity = move * speed * Time.deltaTime;
+            rb.velocity = move * speed;
 
         }
 

@@ -14,6 +14,9 @@ public class KeyTests : Play {
     [Fact]
     public void TakingAPieceScoresAndItStaysGoneAfterALoad() {
         Do("click Start", "1");
+        Find("Green").transform.position = At("KeyPiece5");
+        Do("2");
+        Assert.NotNull(Find("KeyPiece5"));
         Take(2);
         Assert.Equal((true, 100), (KeyPeice.peice2, VarMain.points));
         Assert.Null(Find("KeyPiece2"));
@@ -50,6 +53,10 @@ public class KeyTests : Play {
     [Fact]
     public void ExitFadesThePlayerAndLoadsTheNextLevelWithAFreshRun() {
         Do("click Start", "1");
+        Find("Red").transform.position = At("Exit");
+        Do("2");
+        Assert.False(Find("Player").GetComponent<PlayerMain>().finish);
+        Object.Destroy(Find("Red"));
         for (int i = 0; i < 7; i++) Take(i);
         var player = Find("Player");
         player.transform.position = new Vector3(0, 31.5f);

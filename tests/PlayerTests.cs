@@ -10,6 +10,10 @@ public class PlayerTests : Play {
         var stop = At("Player");
         Do("5");
         Assert.Equal(stop, At("Player"));
+        // Half a second at half the frame rate walks as far as it does at the full rate.
+        Engine.axes["Horizontal"] = 1;
+        for (int i = 0; i < 15; i++) Engine.Step(1 / 30f);
+        Near(6, 3, At("Player"));
     }
 
     [Fact]
