@@ -16,6 +16,8 @@ public class EnemySpawn : MonoBehaviour {
 
     private bool enable;
 
+    private int overlaps;
+
     private float randWait;
 
     // Start is called before the first frame update
@@ -49,9 +51,11 @@ public class EnemySpawn : MonoBehaviour {
 
     /// <summary>
     /// Spawning pauses while anything overlaps the spawn point, so a new enemy isn't stacked onto
-    /// it.
+    /// it; overlaps counts them, so one leaving doesn't resume it while another stays.
     /// </summary>
     void OnTriggerEnter2D(Collider2D collision) {
+
+        overlaps++;
 
         enable = false;
 
@@ -59,7 +63,9 @@ public class EnemySpawn : MonoBehaviour {
 
     void OnTriggerExit2D(Collider2D collision) {
 
-        enable = true;
+        overlaps--;
+
+        enable = overlaps == 0;
 
     }
 
