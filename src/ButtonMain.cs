@@ -20,7 +20,7 @@ public class ButtonMain : MonoBehaviour {
                     // Only subtype 0 loads a level, so this always sets level 1 and loads
                     // "Level1".
                     VarMain.level = subtype + 1;
-                    SceneManager.LoadScene(("Level") + (subtype + 1).ToString());
+                    SceneManager.LoadScene("Level" + (subtype + 1).ToString());
 
                     // Reset runs after LoadScene is requested; the load completes later in the
                     // frame, so the new scene still sees fresh values.

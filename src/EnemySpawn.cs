@@ -73,9 +73,7 @@ public class EnemySpawn : MonoBehaviour {
 
         // Gives a float in ±level; the *100 then /100 keeps the float overload, e.g. level 2 gives
         // -2..2.
-        float numb = (Random.Range(-level * 100, level * 100)) / 100;
-
-        return numb;
+        return Random.Range(-level * 100, level * 100) / 100;
 
     }
 

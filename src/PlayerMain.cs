@@ -68,7 +68,7 @@ public class PlayerMain : MonoBehaviour {
 
                 // The same scene reloads; with lives left only the timer resets, otherwise load()
                 // starts the run over at 5 lives.
-                SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 0);
+                SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
 
                 if (VarMain.lives > 1) {
 

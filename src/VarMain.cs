@@ -15,7 +15,7 @@ public class VarMain : MonoBehaviour {
 
         // Timer only runs while a VarMain exists in the scene; setting seconds to 0 at 60 drops
         // the spare fraction.
-        seconds += 1 * Time.deltaTime;
+        seconds += Time.deltaTime;
 
         if (seconds >= 60) {
 
