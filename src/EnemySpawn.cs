@@ -69,11 +69,11 @@ public class EnemySpawn : MonoBehaviour {
 
     }
 
-    float rand(float level) {
+    float rand(float range) {
 
-        // Gives a float in ±level; the *100 then /100 keeps the float overload, e.g. level 2 gives
+        // Gives a float in ±range; the *100 then /100 keeps the float overload, e.g. range 2 gives
         // -2..2.
-        return Random.Range(-level * 100, level * 100) / 100;
+        return Random.Range(-range * 100, range * 100) / 100;
 
     }
 
